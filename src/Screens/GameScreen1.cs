@@ -247,10 +247,10 @@ namespace Galnelor.Sim.ES.PRITENO.GARLEREL.Screens
                     Coeur.EnleverVie();
                     hit.Play();
                 }
-                // The score is replaced by the value CollisionMissile returns, not added to it; it
-                // runs once per asteroid in the copy and not at all when the list is empty.
-                pointage = vaisseau.CollisionMissile(asteroides, ennemis, explosion,explosionEnnemi);
             }
+            // The score is replaced by the value CollisionMissile returns, not added to it; it
+            // runs once a frame, with or without asteroids on screen.
+            pointage = vaisseau.CollisionMissile(asteroides, ennemis, explosion,explosionEnnemi);
             foreach (var ennemi in ennemis)
             {
 
