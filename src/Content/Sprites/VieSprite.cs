@@ -32,8 +32,8 @@ namespace Galnelor.Sim.ES.PRITENO.GARLEREL.Content.Sprites
 
         public override void  Update(GameTime gameTime, Rectangle clientBounds)
         {
-            // Only the heart for the current count is swapped; the earlier ones were already
-            // swapped on the frames when the count was higher, so the losses add up.
+            // The heart for the current count is swapped, then each one above it, so two lives
+            // lost in the same frame both show.
             switch (coeur)
             {
                 case 4:
@@ -41,23 +41,22 @@ namespace Galnelor.Sim.ES.PRITENO.GARLEREL.Content.Sprites
                     break;
                 case 3:
                     tex4 = BlackHearth;
-                    break;
+                    goto case 4;
                 case 2:
                     tex3 = BlackHearth;
-                    break;
+                    goto case 3;
                 case 1:
                     tex2 = BlackHearth;
-                    break;
+                    goto case 2;
                 case 0:
                     tex = BlackHearth;
-                    break;
+                    goto case 1;
             }
             base.Update(gameTime , clientBounds);
         }
 
         /// <summary>
-        /// There is no lower bound, so a call after 0 drives the count negative and hasLost then
-        /// returns false.
+        /// There is no lower bound: two lives lost in the same frame can drive the count below 0.
         /// </summary>
         public void EnleverVie()
         {
@@ -65,11 +64,11 @@ namespace Galnelor.Sim.ES.PRITENO.GARLEREL.Content.Sprites
         }
 
         /// <summary>
-        /// True only when exactly 0 lives remain.
+        /// True once no lives remain, even when the count went below 0.
         /// </summary>
         public bool hasLost()
         {
-            if ( coeur == 0)
+            if ( coeur <= 0)
             {
                 return true;
             }
