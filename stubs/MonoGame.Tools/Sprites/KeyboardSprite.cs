@@ -12,6 +12,7 @@ namespace MonoGame.Tools.Sprites
     public class KeyboardSprite : AnimatedSprite
     {
         protected Vector2 _initialSpeed;
+        private readonly KeyboardService keyboard = ServicesHelper.GetService<KeyboardService>();
 
         public KeyboardSprite(Texture2D texture, int rows, int columns, Vector2 position, Vector2 speed, int frameCount, int millisecondsPerFrame)
             : base(texture, rows, columns, position, speed, frameCount, millisecondsPerFrame)
@@ -21,7 +22,6 @@ namespace MonoGame.Tools.Sprites
 
         public override void Update(GameTime gameTime, Rectangle clientBounds)
         {
-            KeyboardService keyboard = ServicesHelper.GetService<KeyboardService>();
             Vector2 direction = Vector2.Zero;
             if (keyboard.IsKeyDown(Keys.Left)) direction.X--;
             if (keyboard.IsKeyDown(Keys.Right)) direction.X++;
