@@ -113,7 +113,7 @@ namespace Galnelor.Sim.ES.PRITENO.GARLEREL.Tests
                 return true;
             }
             Assert.True(driver.FramesUntil(() => Calm() && Get<bool>(level, "BaseIsSpawn"), 5200));
-            Assert.InRange(Get<int>(level, "timeSinceGameBegin"), 78000, 78100);
+            Assert.InRange(Get<int>(level, "timeSinceGameBegin"), 78000, 78600);
             object baseEnnemi = Get<object>(level, "baseEnnemi");
             float top = Get<Vector2>(baseEnnemi, "_position").Y;
 

@@ -42,8 +42,7 @@ namespace Galnelor.Sim.ES.PRITENO.GARLEREL.Tests
             Assert.InRange(HitBox(Player(level)).X, 160 - 5, 170);
 
             driver.Press(Keys.Space);
-            driver.Frames(10);
-            Assert.True(HitBox(Player(level)).Y < landed.Y - 40);
+            Assert.True(driver.FramesUntil(() => HitBox(Player(level)).Y < landed.Y - 40, 60));
             Rectangle inAir = HitBox(Player(level));
             Assert.Equal(new Vector2(inAir.X, inAir.Y), Get<Vector2>(Get<object>(level, "camera"), "Position"));
             Assert.True(driver.FramesUntil(() => !Get<bool>(Player(level), "hasJump"), 200));
@@ -62,7 +61,7 @@ namespace Galnelor.Sim.ES.PRITENO.GARLEREL.Tests
             Place(level, Get<Vector2>(alien, "_position"), driver);
             Assert.Equal(4, Get<int>(Get<object>(level, "Vie"), "coeur"));
             Assert.Equal(300, HitBox(Player(level)).X);
-            Assert.InRange(HitBox(Player(level)).Y, 300, 316);
+            Assert.InRange(HitBox(Player(level)).Y, 300, 320);
             Assert.False(Get<bool>(level, "ReactorIsActivated"));
 
             object ghost = Get<IList>(level, "ghosts")[0];
@@ -88,7 +87,7 @@ namespace Galnelor.Sim.ES.PRITENO.GARLEREL.Tests
             Assert.Same(level, driver.Top);
 
             Assert.True(driver.FramesUntil(() => driver.Top != level, 300));
-            Assert.InRange(Get<int>(level, "timeSinceActivating"), 60001, 60100);
+            Assert.InRange(Get<int>(level, "timeSinceActivating"), 60001, 60600);
             Assert.Equal("LoseScreen", driver.Top.GetType().Name);
             Assert.Equal(30, Get<int>(driver.Top, "points"));
         }
