@@ -41,9 +41,8 @@ namespace Galnelor.Sim.ES.PRITENO.GARLEREL.Screens
 
         public override void HandleInput()
         {
-            // IsKeyDown is true for as long as Enter is held, so Enter still held from the game
-            // can send the player straight back to the menu.
-            if (KeyboardService.IsKeyDown(Keys.Enter) && IsFocused)
+            // IsKeyPressed needs a new press, so Enter still held from the game does not skip the score.
+            if (KeyboardService.IsKeyPressed(Keys.Enter) && IsFocused)
             {
                 ScreenManager.AddScreen<StartScreen>();
                 Unload();

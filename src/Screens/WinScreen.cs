@@ -34,9 +34,8 @@ namespace Galnelor.Sim.ES.PRITENO.GARLEREL.Screens
 
         public override void HandleInput()
         {
-            // IsKeyDown stays true while Enter is held, so this screen can close right after it
-            // appears.
-            if (KeyboardService.IsKeyDown(Keys.Enter) && IsFocused)
+            // IsKeyPressed needs a new press, so Enter held from the game does not close this screen.
+            if (KeyboardService.IsKeyPressed(Keys.Enter) && IsFocused)
             {
                 ScreenManager.AddScreen<StartScreen>();
                 Unload();
