@@ -254,13 +254,12 @@ namespace Galnelor.Sim.ES.PRITENO.GARLEREL.Screens
             foreach (var ennemi in ennemis)
             {
 
-                // Removing at index i shifts the next missile into slot i, and the loop then moves
-                // past it, so that missile is not checked until the next frame.
+                // Removing at index i shifts the next missile into slot i, so i steps back to check it.
                 for (int i = 0; i < ennemi.missiles.Count; i++)
                 {
                     if (vaisseau.HitBox.Intersects(ennemi.missiles[i].HitBox))
                     {
-                        ennemi.missiles.Remove(ennemi.missiles[i]);
+                        ennemi.missiles.Remove(ennemi.missiles[i--]);
                         Coeur.EnleverVie();
                         hit.Play();
                     }
