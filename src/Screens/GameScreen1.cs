@@ -142,6 +142,7 @@ namespace Galnelor.Sim.ES.PRITENO.GARLEREL.Screens
             // collisions, then off-screen asteroids are dropped.
             Timer(gameTime);
             Verification();
+            if (IsUnloaded) return;
             Collision();
             UnloadAsteroide();
         }
@@ -151,8 +152,8 @@ namespace Galnelor.Sim.ES.PRITENO.GARLEREL.Screens
         /// </summary>
         private void Verification()
         {
-            // On loss the score is handed to the lose screen and this screen unloads; the rest of
-            // Update still runs for this frame.
+            // On loss the score is handed to the lose screen and this screen unloads; Update then
+            // stops for this frame.
             if (Coeur.hasLost())
             {
                 LoseScreen LS1 = new LoseScreen(Game, pointage);

@@ -333,14 +333,15 @@ namespace Galnelor.Sim.ES.PRITENO.GARLEREL.Screens
 
             ActiveReactor(gameTime);
 
+            // Once ActiveReactor has opened the lose or win screen, nothing else runs this frame.
+            if (IsUnloaded) return;
+
             // Collision can replace player, so the reactor check above uses the player as it was
             // before any hit.
             Collision(); // VERIRIFIER LA COLLISION DES SPRITES
 
             if (Vie.hasLost()) // fonction qui regarde avec la classe vieSprite, le nombre de coeur restant
             {
-                // Lose can also be reached from ActiveReactor in the same frame; in that case two
-                // LoseScreens are added.
                 Lose();
             }
 
@@ -413,6 +414,7 @@ namespace Galnelor.Sim.ES.PRITENO.GARLEREL.Screens
                 if (timeSinceActivating > TIME_BEFORE_EXPLOSION)
                 {
                     Lose();
+                    return;
                 }
             }
 

@@ -17,7 +17,7 @@ namespace MonoGame.Tools.Screens
         protected KeyboardService KeyboardService { get; }
 
         public bool IsFocused { get; internal set; }
-        internal bool IsUnloaded { get; private set; }
+        public bool IsUnloaded { get; private set; }
 
         protected Screen(Game game)
         {
