@@ -1,6 +1,8 @@
 using System.Collections;
 using System.Linq;
+using Galnelor.Sim.ES.PRITENO.GARLEREL.Sprites;
 using Microsoft.Xna.Framework;
+using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input;
 using MonoGame.Tools.Screens;
 using Xunit;
@@ -90,12 +92,20 @@ namespace Galnelor.Sim.ES.PRITENO.GARLEREL.Tests
                 }
                 int before = Get<int>(hearts, "coeur");
                 Set(thing, "_position", Get<Vector2>(ship, "_position"));
-                driver.Frames(1);
+                // A single update: MonoGame may run more than one in a frame when a test falls behind.
+                level.Update(new GameTime());
                 Assert.True(Get<int>(hearts, "coeur") < before);
             }
+
+            // The ship reaching the base just after its last heart still loses.
+            var baseEnnemi = new BaseEnnemiSprite(Get<Texture2D>(level, "texBase"));
+            Set(baseEnnemi, "_position", Get<Vector2>(ship, "_position") - new Vector2(100, 100));
+            Set(level, "baseEnnemi", baseEnnemi);
+            Set(level, "BaseIsSpawn", true);
+            level.Update(new GameTime());
             driver.Frames(1);
 
-            Assert.Equal("LoseScreen", driver.Top.GetType().Name);
+            Assert.Equal("LoseScreen", Assert.Single(driver.Screens).GetType().Name);
             Assert.Equal(Get<int>(level, "pointage"), Get<int>(driver.Top, "points"));
         }
 
