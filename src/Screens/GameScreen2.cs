@@ -82,7 +82,7 @@ namespace Galnelor.Sim.ES.PRITENO.GARLEREL.Screens
         /// the left wall are sized from these two values.
         /// </summary>
         private const int IMAGE_WIDTH = 3072;
-        private const int iMAGE_HEIGHT = 1984;
+        private const int IMAGE_HEIGHT = 1984;
 
         // camera
 
@@ -263,7 +263,7 @@ namespace Galnelor.Sim.ES.PRITENO.GARLEREL.Screens
             // The border boxes overlap on purpose: each one covers a different thick part of the
             // map edge.
             limitationDeJeu.Add(new Rectangle(0, 0, GRANDEUR_PETIT * 5, GRANDEUR_TILE * 5)); // gauche
-            limitationDeJeu.Add(new Rectangle(0, 0, GRANDEUR_PETIT, iMAGE_HEIGHT)); // gauche
+            limitationDeJeu.Add(new Rectangle(0, 0, GRANDEUR_PETIT, IMAGE_HEIGHT)); // gauche
             limitationDeJeu.Add(new Rectangle(0, 0, IMAGE_WIDTH, GRANDEUR_PETIT)); // top
             // 7 tiles + 32 = 928 pixels, the same floor line that the aliens stand on at 7.25
             // tiles.
@@ -284,7 +284,7 @@ namespace Galnelor.Sim.ES.PRITENO.GARLEREL.Screens
             limitationDeJeu.Add(new Rectangle(GRANDEUR_PETIT * 62, 0, 25 * GRANDEUR_PETIT, 21 * GRANDEUR_PETIT)); // top
             // The right wall is one unit wide: it starts at 3072 - 32 = 3040 and runs the full
             // height.
-            limitationDeJeu.Add(new Rectangle(IMAGE_WIDTH - GRANDEUR_PETIT, 0, GRANDEUR_PETIT, iMAGE_HEIGHT)); // right
+            limitationDeJeu.Add(new Rectangle(IMAGE_WIDTH - GRANDEUR_PETIT, 0, GRANDEUR_PETIT, IMAGE_HEIGHT)); // right
             limitationDeJeu.Add(new Rectangle(GRANDEUR_PETIT * 94, 7 * GRANDEUR_TILE + 32, 2 * GRANDEUR_PETIT, 27 * GRANDEUR_PETIT)); // right
             limitationDeJeu.Add(new Rectangle(GRANDEUR_PETIT * 82, 7 * GRANDEUR_TILE + 32, 12 * GRANDEUR_PETIT, GRANDEUR_TILE));
             limitationDeJeu.Add(new Rectangle(GRANDEUR_PETIT * 52, 7 * GRANDEUR_TILE + 32, 22 * GRANDEUR_PETIT, 18 * GRANDEUR_PETIT));

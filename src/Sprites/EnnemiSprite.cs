@@ -24,19 +24,19 @@ namespace Galnelor.Sim.ES.PRITENO.GARLEREL.Sprites
         public List<MissileSprite> missiles;
 
         private int spawnMissileInterval;
-        private int timeSinceLastEnnemiSpawn;
+        private int timeSinceLastMissileSpawn;
         SoundEffect laserEnnemi;
 
       private Random random;
 
-        public EnnemiSprite(Texture2D texture, Texture2D texture2, int rows, int columns, SoundEffect laser) : base(texture, rows, columns)
+        public EnnemiSprite(Texture2D texture, Texture2D textureMissile, int rows, int columns, SoundEffect laser) : base(texture, rows, columns)
         {
             Vector2 vitesse = new Vector2(ServicesHelper.RandomGenerator.Next(5,7), ServicesHelper.RandomGenerator.Next(5, 7));
             Vector2 position = new Vector2(ServicesHelper.RandomGenerator.Next(0, 1200), 0);
 
 
             missiles = new List<MissileSprite>();
-            texMissile = texture2;
+            texMissile = textureMissile;
             // Offset that places each missile at the enemy's nose; 21 px appears to be about half
             // the enemy's width.
             centre = new Vector2(21, 0);
@@ -55,14 +55,14 @@ namespace Galnelor.Sim.ES.PRITENO.GARLEREL.Sprites
 
       public override void Update(GameTime gameTime, Rectangle clientBound)
         {
-            timeSinceLastEnnemiSpawn += gameTime.ElapsedGameTime.Milliseconds;
+            timeSinceLastMissileSpawn += gameTime.ElapsedGameTime.Milliseconds;
             // A new random interval of 1000 to 2999 ms is drawn every frame, so the actual firing
             // gap varies and tends toward the shorter intervals.
             spawnMissileInterval = random.Next(1000, 3000);
-            if (timeSinceLastEnnemiSpawn > spawnMissileInterval)
+            if (timeSinceLastMissileSpawn > spawnMissileInterval)
             {
                 // Subtracting the interval keeps the leftover time instead of dropping it.
-                timeSinceLastEnnemiSpawn -= spawnMissileInterval;
+                timeSinceLastMissileSpawn -= spawnMissileInterval;
                 AjouterMissile();
                 laserEnnemi.Play();
             }

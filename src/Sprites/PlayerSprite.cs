@@ -24,10 +24,10 @@ namespace Galnelor.Sim.ES.PRITENO.GARLEREL.Sprites
         List<MissileSprite> missiles;
       
 
-        public PlayerSprite(Texture2D texture, Texture2D texture2, int rows, int columns, Vector2 position, Vector2 vitesse) : base(texture, rows, columns, position, vitesse, rows * columns, 85)
+        public PlayerSprite(Texture2D texture, Texture2D textureMissile, int rows, int columns, Vector2 position, Vector2 vitesse) : base(texture, rows, columns, position, vitesse, rows * columns, 85)
         {
             texVaisseau = texture;
-            texMissile = texture2;
+            texMissile = textureMissile;
             missiles = new List<MissileSprite>();
             // Offset that places each missile at the center of the ship's nose.
             centre = new Vector2(14, 0);

@@ -23,7 +23,7 @@ namespace Galnelor.Sim.ES.PRITENO.GARLEREL.Content.Sprites
 
         private const int nbColonneIdle = 1;
         private const int nbColonneJump = 1;
-        private readonly int FrameIdlewidth,FrameIdleHeight ,FrameJumpWidth, FrameJumpHeight;
+        private readonly int FrameIdleWidth,FrameIdleHeight ,FrameJumpWidth, FrameJumpHeight;
         private KeyboardService keyboardService;
         private KeyboardState currentKeyboardState;
         private KeyboardState previousKeyboardState;
@@ -72,7 +72,7 @@ namespace Galnelor.Sim.ES.PRITENO.GARLEREL.Content.Sprites
             isInverse = SpriteEffects.None;
             _CurrentTexture = textureRun;
             FrameIdleHeight = texIdle.Height / nbColonneIdle;
-            FrameIdlewidth = texIdle.Width / nbColonneIdle;
+            FrameIdleWidth = texIdle.Width / nbColonneIdle;
             FrameJumpHeight = texJump.Height / nbColonneJump;
             FrameJumpWidth = texJump.Width / nbColonneJump;
             maximumFrame = 1;
@@ -201,7 +201,7 @@ namespace Galnelor.Sim.ES.PRITENO.GARLEREL.Content.Sprites
             {
                 row = _currentFrame / nbColonneIdle;
                 column = _currentFrame % nbColonneIdle;
-                frame = new Rectangle(column * FrameIdlewidth, row * FrameIdleHeight, FrameIdlewidth, FrameIdleHeight);
+                frame = new Rectangle(column * FrameIdleWidth, row * FrameIdleHeight, FrameIdleWidth, FrameIdleHeight);
             }
             else
             {
