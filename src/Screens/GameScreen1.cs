@@ -156,8 +156,7 @@ namespace Galnelor.Sim.ES.PRITENO.GARLEREL.Screens
             // stops for this frame.
             if (Coeur.hasLost())
             {
-                LoseScreen LS1 = new LoseScreen(Game, pointage);
-                ScreenManager.AddScreen(LS1);
+                ScreenManager.AddScreen(new LoseScreen(Game, pointage));
                 MediaPlayer.Stop();
                 Unload();
             }
@@ -273,8 +272,7 @@ namespace Galnelor.Sim.ES.PRITENO.GARLEREL.Screens
                 if (vaisseau.HitBox.Intersects(baseEnnemi.HitBox))
                 {
                     // Touching the base passes the current score on to the second level.
-                    GameScreen2 GS2 = new GameScreen2(Game, pointage);
-                    ScreenManager.AddScreen(GS2);
+                    ScreenManager.AddScreen(new GameScreen2(Game, pointage));
                     Unload();
                 }
             }

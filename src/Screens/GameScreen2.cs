@@ -422,11 +422,9 @@ namespace Galnelor.Sim.ES.PRITENO.GARLEREL.Screens
 
             if (player.HitBox.Intersects(portal.HitBox) && ReactorIsActivated)
             {
-                WinScreen Win = new WinScreen(Game, Point);
-
                 // The next screen is added before this one unloads itself; the alarm and music are
                 // stopped here because they are not tied to the screen.
-                ScreenManager.AddScreen(Win);
+                ScreenManager.AddScreen(new WinScreen(Game, Point));
                 AlarmRepeating.Stop();
                 MediaPlayer.Stop();
                 Unload();
@@ -436,9 +434,7 @@ namespace Galnelor.Sim.ES.PRITENO.GARLEREL.Screens
         // fonction qui appelle l'écran de défaite
         private void Lose()
         {
-            LoseScreen loseScreen = new LoseScreen(Game, Point);
-
-            ScreenManager.AddScreen(loseScreen);
+            ScreenManager.AddScreen(new LoseScreen(Game, Point));
             AlarmRepeating.Stop();
             MediaPlayer.Stop();
             Unload();

@@ -22,12 +22,10 @@ namespace Galnelor.Sim.ES.PRITENO.GARLEREL.Sprites
         {
            
             // Next(1, 5) gives a downward speed from 1 to 4; the upper bound is excluded.
-            Vector2 positionVitesse = new Vector2(0, ServicesHelper.RandomGenerator.Next(1, 5)); // la position sera décidé au  hasard donc le contructeur n'a pas besoin d'un position
+            _speed = new Vector2(0, ServicesHelper.RandomGenerator.Next(1, 5)); // la position sera décidé au  hasard donc le contructeur n'a pas besoin d'un position
             // X is taken from 0 to 1279 to match the width of the back buffer, and Y = -40 starts
             // the asteroid off-screen.
-            Vector2 positionInitial = new Vector2(ServicesHelper.RandomGenerator.Next(0, 1280), -40);
-            _position = positionInitial;
-            _speed = positionVitesse;
+            _position = new Vector2(ServicesHelper.RandomGenerator.Next(0, 1280), -40);
         }
 
         public override void Draw(SpriteBatch spriteBatch)
@@ -57,7 +55,7 @@ namespace Galnelor.Sim.ES.PRITENO.GARLEREL.Sprites
         {
             get
             {
-                return new Rectangle((int)_position.X, (int)this._position.Y, (int)(_frameWidth * SCALE), (int)(_frameHeight * SCALE));
+                return new Rectangle((int)_position.X, (int)_position.Y, (int)(_frameWidth * SCALE), (int)(_frameHeight * SCALE));
             }
         }
     }

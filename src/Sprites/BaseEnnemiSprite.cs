@@ -19,13 +19,10 @@ namespace Galnelor.Sim.ES.PRITENO.GARLEREL.Sprites
 
         public BaseEnnemiSprite(Texture2D texture) : base(texture)
         {
-            Vector2 speed = new Vector2(0, 1);
-            // It starts at Y = -170, so it is hidden until it moves in at 1 px per update.
-            Vector2 position = new Vector2(530, -170);
-
             _texture = texture;
-            _position = position;
-            _speed = speed;
+            // It starts at Y = -170, so it is hidden until it moves in at 1 px per update.
+            _position = new Vector2(530, -170);
+            _speed = new Vector2(0, 1);
         }
 
         /// <summary>

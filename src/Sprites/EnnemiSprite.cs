@@ -31,8 +31,8 @@ namespace Galnelor.Sim.ES.PRITENO.GARLEREL.Sprites
 
         public EnnemiSprite(Texture2D texture, Texture2D textureMissile, int rows, int columns, SoundEffect laser) : base(texture, rows, columns)
         {
-            Vector2 vitesse = new Vector2(ServicesHelper.RandomGenerator.Next(5,7), ServicesHelper.RandomGenerator.Next(5, 7));
-            Vector2 position = new Vector2(ServicesHelper.RandomGenerator.Next(0, 1200), 0);
+            _speed = new Vector2(ServicesHelper.RandomGenerator.Next(5,7), ServicesHelper.RandomGenerator.Next(5, 7));
+            _position = new Vector2(ServicesHelper.RandomGenerator.Next(0, 1200), 0);
 
 
             missiles = new List<MissileSprite>();
@@ -41,9 +41,6 @@ namespace Galnelor.Sim.ES.PRITENO.GARLEREL.Sprites
             // the enemy's width.
             centre = new Vector2(21, 0);
             laserEnnemi = laser;
-
-            _position = position;
-            _speed = vitesse;
 
             random = new Random();
         }
