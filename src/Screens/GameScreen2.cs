@@ -267,7 +267,7 @@ namespace Galnelor.Sim.ES.PRITENO.GARLEREL.Screens
             limitationDeJeu.Add(new Rectangle(0, 0, IMAGE_WIDTH, GRANDEUR_PETIT)); // top
             // 7 tiles + 32 = 928 pixels, the same floor line that the aliens stand on at 7.25
             // tiles.
-            limitationDeJeu.Add(new Rectangle(0, 7 * GRANDEUR_TILE + 32, 10 * GRANDEUR_PETIT, GRANDEUR_TILE)); // gauche
+            limitationDeJeu.Add(new Rectangle(0, 7 * GRANDEUR_TILE + GRANDEUR_PETIT, 10 * GRANDEUR_PETIT, GRANDEUR_TILE)); // gauche
             // The floor starts at 55 * 32 = 1760 and is 7 units thick, so it ends at 1984, the
             // image height.
             limitationDeJeu.Add(new Rectangle(0, 55 * GRANDEUR_PETIT, IMAGE_WIDTH, 7 * GRANDEUR_PETIT)); // bas
@@ -275,9 +275,9 @@ namespace Galnelor.Sim.ES.PRITENO.GARLEREL.Screens
             // OBSTACLES
 
             limitationDeJeu.Add(new Rectangle(GRANDEUR_TILE, 13 * GRANDEUR_PETIT, 21 * GRANDEUR_PETIT, 7 * GRANDEUR_PETIT));
-            limitationDeJeu.Add(new Rectangle(GRANDEUR_PETIT * 9, 7 * GRANDEUR_TILE + 32, 13 * GRANDEUR_PETIT, 18 * GRANDEUR_PETIT));
-            limitationDeJeu.Add(new Rectangle(GRANDEUR_PETIT * 22, 7 * GRANDEUR_TILE + 32, 8 * GRANDEUR_PETIT, 10 * GRANDEUR_PETIT));
-            limitationDeJeu.Add(new Rectangle(GRANDEUR_PETIT * 30, 7 * GRANDEUR_TILE + 32, 14 * GRANDEUR_PETIT, 18 * GRANDEUR_PETIT));
+            limitationDeJeu.Add(new Rectangle(GRANDEUR_PETIT * 9, 7 * GRANDEUR_TILE + GRANDEUR_PETIT, 13 * GRANDEUR_PETIT, 18 * GRANDEUR_PETIT));
+            limitationDeJeu.Add(new Rectangle(GRANDEUR_PETIT * 22, 7 * GRANDEUR_TILE + GRANDEUR_PETIT, 8 * GRANDEUR_PETIT, 10 * GRANDEUR_PETIT));
+            limitationDeJeu.Add(new Rectangle(GRANDEUR_PETIT * 30, 7 * GRANDEUR_TILE + GRANDEUR_PETIT, 14 * GRANDEUR_PETIT, 18 * GRANDEUR_PETIT));
             limitationDeJeu.Add(new Rectangle(GRANDEUR_PETIT * 32, 1 * GRANDEUR_TILE, 6 * GRANDEUR_PETIT, 16 * GRANDEUR_PETIT));
             limitationDeJeu.Add(new Rectangle(GRANDEUR_PETIT * 46, 13 * GRANDEUR_PETIT, 17 * GRANDEUR_PETIT, 8 * GRANDEUR_PETIT));
 
@@ -285,9 +285,9 @@ namespace Galnelor.Sim.ES.PRITENO.GARLEREL.Screens
             // The right wall is one unit wide: it starts at 3072 - 32 = 3040 and runs the full
             // height.
             limitationDeJeu.Add(new Rectangle(IMAGE_WIDTH - GRANDEUR_PETIT, 0, GRANDEUR_PETIT, IMAGE_HEIGHT)); // right
-            limitationDeJeu.Add(new Rectangle(GRANDEUR_PETIT * 94, 7 * GRANDEUR_TILE + 32, 2 * GRANDEUR_PETIT, 27 * GRANDEUR_PETIT)); // right
-            limitationDeJeu.Add(new Rectangle(GRANDEUR_PETIT * 82, 7 * GRANDEUR_TILE + 32, 12 * GRANDEUR_PETIT, GRANDEUR_TILE));
-            limitationDeJeu.Add(new Rectangle(GRANDEUR_PETIT * 52, 7 * GRANDEUR_TILE + 32, 22 * GRANDEUR_PETIT, 18 * GRANDEUR_PETIT));
+            limitationDeJeu.Add(new Rectangle(GRANDEUR_PETIT * 94, 7 * GRANDEUR_TILE + GRANDEUR_PETIT, 2 * GRANDEUR_PETIT, 27 * GRANDEUR_PETIT)); // right
+            limitationDeJeu.Add(new Rectangle(GRANDEUR_PETIT * 82, 7 * GRANDEUR_TILE + GRANDEUR_PETIT, 12 * GRANDEUR_PETIT, GRANDEUR_TILE));
+            limitationDeJeu.Add(new Rectangle(GRANDEUR_PETIT * 52, 7 * GRANDEUR_TILE + GRANDEUR_PETIT, 22 * GRANDEUR_PETIT, 18 * GRANDEUR_PETIT));
             limitationDeJeu.Add(new Rectangle(GRANDEUR_PETIT * 73, 41 * GRANDEUR_PETIT, 13 * GRANDEUR_PETIT, 6 * GRANDEUR_PETIT));
             limitationDeJeu.Add(new Rectangle(GRANDEUR_PETIT * 67, 20 * GRANDEUR_PETIT, 7 * GRANDEUR_PETIT, 9 * GRANDEUR_PETIT));
         }

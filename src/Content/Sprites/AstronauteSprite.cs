@@ -143,7 +143,7 @@ namespace Galnelor.Sim.ES.PRITENO.GARLEREL.Content.Sprites
                 {
                     _CurrentTexture = texIdle;
                 }
-                direction.X = _MINIMUMFRAME;
+                direction.X = 0;
                 _currentFrame = _MINIMUMFRAME;
                 maximumFrame = 1;
             }
