@@ -86,7 +86,7 @@ namespace Galnelor.Sim.ES.PRITENO.GARLEREL.Sprites
         {
             get
             {
-                return new Microsoft.Xna.Framework.Rectangle((int)_position.X, (int)_position.Y, (int)(frameWidth * SCALE), (int)(frameHeight * SCALE));
+                return new Rectangle((int)_position.X, (int)_position.Y, (int)(frameWidth * SCALE), (int)(frameHeight * SCALE));
             }
         }
     }
